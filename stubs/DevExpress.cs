@@ -141,8 +141,9 @@ namespace DevExpress.Web.ASPxScheduler
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
-            foreach (string field in new[] { "Subject", "Location", "StartDate", "EndDate" })
-                writer.Write("{0} <input name=\"{1}\" /> ", Text((ASPxSchedulerStringId)Enum.Parse(typeof(ASPxSchedulerStringId), "AppointmentForm_" + field + "Caption")), field);
+            writer.Write("{0} <input name=\"Subject\" /> {1} <input name=\"Location\" /> {2} <input name=\"StartDate\" /> {3} <input name=\"EndDate\" /> ",
+                Text(ASPxSchedulerStringId.AppointmentForm_SubjectCaption), Text(ASPxSchedulerStringId.AppointmentForm_LocationCaption),
+                Text(ASPxSchedulerStringId.AppointmentForm_StartDateCaption), Text(ASPxSchedulerStringId.AppointmentForm_EndDateCaption));
             writer.Write("<input type=\"button\" value=\"{0}\" onclick=\"{1}\" /><ul>", Text(ASPxSchedulerStringId.AppointmentForm_OkBtn_Text), Page.ClientScript.GetPostBackEventReference(this, "insert"));
             PopupMenuShowingEventArgs e = new PopupMenuShowingEventArgs();
             e.Menu.Items.Add(new MenuItem { Name = "DeleteAppointment", Text = Text(ASPxSchedulerStringId.AppointmentForm_DeleteBtn_Text) });

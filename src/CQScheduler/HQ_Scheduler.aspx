@@ -1,6 +1,7 @@
 <%@ Page Language="C#" Inherits="HQ_Scheduler" %>
 <%@ Register Assembly="stubs" Namespace="DevExpress.Web.ASPxScheduler" TagPrefix="dxwschs" %>
 <html>
+<head><meta charset="utf-8" /></head>
 <body>
 <form id="form1" runat="server">
 <asp:ScriptManager ID="ScriptManager1" runat="server" />
