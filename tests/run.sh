@@ -5,15 +5,15 @@ cd "$(dirname "$0")/.."
 site=$!
 page=src/CQScheduler/AlertTest.aspx
 trap 'kill $site; rm -f $page' EXIT
-B=http://127.0.0.1:8080 J=/tmp/cq-cookies n=$$ pass=0 fail=0
+B=http://127.0.0.1:8080 J=/tmp/cq-cookies n=$(date +%s) pass=0 fail=0
+U="$B/HQ_Scheduler.aspx?Sel=HQ_Scheduler&LoginUserId=hq$n"
 q() { PGPASSWORD=cq psql -h 127.0.0.1 -U cq -d cq -qtAc "$1"; }
 user() { q "INSERT INTO Users VALUES ('$1$n', '$2'); INSERT INTO UserMenu VALUES ('$1$n', 'HQ_Scheduler')"; }
-get() { rm -f $J; curl -s -c $J -b $J "$B/HQ_Scheduler.aspx?$1"; }
 where() { curl -s -o /dev/null -w '%{redirect_url}' "$B/HQ_Scheduler.aspx?$1"; }
 # a postback of the page last got: the event argument, then form fields
-post() { curl -s -c $J -b $J "$B/HQ_Scheduler.aspx?Sel=HQ_Scheduler&LoginUserId=hq$n" --data-urlencode "__VIEWSTATE=$vs" \
+post() { curl -s -c $J -b $J "$U" --data-urlencode "__VIEWSTATE=$vs" \
   -d __EVENTTARGET=ASPxScheduler1 -d "__EVENTARGUMENT=$1" "${@:2}"; }
-open() { out=$(get "Sel=HQ_Scheduler&LoginUserId=hq$n"); vs=$(sed -n 's/.*id="__VIEWSTATE" value="\([^"]*\)".*/\1/p' <<< "$out"); }
+open() { rm -f $J; out=$(curl -s -c $J -b $J "$U"); vs=$(sed -n 's/.*id="__VIEWSTATE" value="\([^"]*\)".*/\1/p' <<< "$out"); }
 insert() { post insert -d "Subject=$1" -d Location=L$n -d 'StartDate=2026-12-10 09:00' -d 'EndDate=2026-12-10 10:00'; }
 has() { grep -q -- "$1" <<< "$out"; }
 t() { if "$@"; then pass=$((pass + 1)); else fail=$((fail + 1)); echo "FAIL: $1"; fi; }
