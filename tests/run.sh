@@ -1,5 +1,5 @@
 #!/bin/bash
-# Starts the site as run.sh does and checks each job of the page with curl against 127.0.0.1.
+# Starts the site as run.sh does and checks the page with curl against 127.0.0.1.
 cd "$(dirname "$0")/.."
 ./run.sh > /tmp/cq-run.log 2>&1 &
 site=$!
